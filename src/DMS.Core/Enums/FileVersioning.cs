@@ -1,0 +1,9 @@
+namespace FenraRo.Dms.Core.Enums
+{
+    public enum FileVersioning
+    {
+        NoVersions,
+        FileVersions,
+        FileAndSignedPdfVersions
+    }
+}

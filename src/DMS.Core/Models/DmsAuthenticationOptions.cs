@@ -1,0 +1,12 @@
+namespace FenraRo.Dms.Core.Models
+{
+    public class DmsAuthenticationOptions
+    {
+        public string AuthServerUrl { get; set; }
+
+        public string DmsApiScope => "Eg.Dms.Basic";
+        public string AuthServerFrontEndClientId { get; set; }
+
+        public bool IsIdentityServerConfigured => !string.IsNullOrEmpty(AuthServerUrl);
+    }
+}

@@ -1,0 +1,14 @@
+using FenraRo.Dms.Core.Interfaces;
+using System.Collections.Generic;
+using System.Security.Principal;
+
+namespace FenraRo.Dms.Core.Models
+{
+    public class DmsDocumentApplicationTagIdentityMetaDto
+    {
+        public IDocument Document { get; set; }
+        public string ApplicationTag { get; set; }
+        public IIdentity Identity { get; set; }
+        public IEnumerable<IDocumentMeta> DocumentMeta { get; set; }
+    }
+}

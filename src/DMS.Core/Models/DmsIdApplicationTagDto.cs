@@ -1,0 +1,10 @@
+using System;
+
+namespace FenraRo.Dms.Core.Models
+{
+    public class DmsIdApplicationTagDto
+    {
+        public Guid DmsId { get; set; }
+        public string ApplicationTag { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace FenraRo.Dms.Core.Models
+{
+    public class DmsTagOption
+    {
+        public string Pattern { get; set; }
+        public TagVersionOption Versioning { get; set; }
+    }
+}

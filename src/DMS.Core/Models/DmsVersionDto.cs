@@ -1,0 +1,7 @@
+namespace FenraRo.Dms.Core.Models
+{
+    public class DmsVersionDto
+    {
+        public string Version { get; set; }
+    }
+}

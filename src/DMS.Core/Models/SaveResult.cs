@@ -1,0 +1,9 @@
+using System;
+
+namespace FenraRo.Dms.Core.Models
+{
+    public class SaveResult
+    {
+        public Guid DmsId { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using FenraRo.Dms.Core.Interfaces;
+using System.Collections.Generic;
+
+namespace FenraRo.Dms.Core.Models
+{
+    public class SplitPdfDocumentDto
+    {
+        public string SplitTag { get; set; }
+        public List<IDocumentMeta> DocumentMeta { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace FenraRo.Dms.Core.Interfaces
+{
+    public interface IDocumentMeta : IEquatable<IDocumentMeta>
+    {
+        string Key { get; set; }
+        object Value { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace FenraRo.Dms.Core.Models
+{
+    public enum BackgroundJobStatus
+    {
+        New,
+        Success,
+        Failed,
+    }
+}

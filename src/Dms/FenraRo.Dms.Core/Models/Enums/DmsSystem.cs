@@ -1,0 +1,7 @@
+namespace FenraRo.Dms.Core.Models;
+
+public enum DmsSystem
+{
+    Local = 1,
+    NextcloudDms = 3,
+}

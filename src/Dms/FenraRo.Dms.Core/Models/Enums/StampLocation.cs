@@ -1,0 +1,12 @@
+namespace FenraRo.Dms.Core.Models
+{
+    public enum StampLocation
+    {
+        UpperLeft = 1,
+        UpperMiddle = 2,
+        UpperRight = 3,
+        LowerLeft = 4,
+        LowerMiddle = 5,
+        LowerRight = 6
+    }
+}

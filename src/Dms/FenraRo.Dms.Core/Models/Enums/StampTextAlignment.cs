@@ -1,0 +1,9 @@
+namespace FenraRo.Dms.Core.Models
+{
+    public enum StampTextAlignment
+    {
+        Left,
+        Center,
+        Right
+    }
+}
