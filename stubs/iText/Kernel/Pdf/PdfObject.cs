@@ -18,7 +18,6 @@ namespace iText.Kernel.Pdf
             return item switch
             {
                 Sharp.PdfDictionary { Stream: not null } stream => new PdfStream(stream),
-                Sharp.PdfDictionary dictionary => new PdfDictionary(dictionary),
                 Sharp.PdfArray array => new PdfArray(array),
                 _ => null
             };
