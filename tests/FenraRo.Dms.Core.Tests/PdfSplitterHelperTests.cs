@@ -24,7 +24,9 @@ namespace FenraRo.Dms.Core.Tests
 
             Assert.Equal(new[] { ("A", 1), ("B", 3), ("C", 4) }, indexes.Select(i => (i.SplitTag, i.PageIndex)));
             var splitted = Path.Combine(_workingDirectory.FullName, "splitted");
-            Assert.Equal(2, PageContents(File.ReadAllBytes(Path.Combine(splitted, "A.pdf"))).Count);
+            var slipA = PageContents(File.ReadAllBytes(Path.Combine(splitted, "A.pdf")));
+            Assert.Equal(2, slipA.Count);
+            Assert.Contains("(Slip \u00e9 ) Tj", slipA[0]);
             var slipB = Assert.Single(PageContents(File.ReadAllBytes(Path.Combine(splitted, "B.pdf"))));
             Assert.Contains("(Slip ) Tj", slipB);
             Assert.DoesNotContain("pdfburst", slipB);
@@ -55,6 +57,7 @@ namespace FenraRo.Dms.Core.Tests
         [InlineData("κανένα pdfburst", "Terms", "Slip")]
         [InlineData("pdfburst-splittag : A σύνολο : 2", "<pdfburst>A</pdfburst>", "<pdfburst>A</pdfburst>")]
         [InlineData("Δε μπορέσαμε να σπάσουμε", "<pdfburst>../x</pdfburst>", "Slip")]
+        [InlineData("Δε μπορέσαμε να σπάσουμε", "Cover", "<pdfburst>A</pdfburst>")]
         public void SplitRefusesPdfsWithoutUsableTags(string expectedMessage, params string[] pageTexts)
         {
             var exception = Assert.ThrowsAny<Exception>(
@@ -69,7 +72,7 @@ namespace FenraRo.Dms.Core.Tests
             var file = new FileInfo(Path.Combine(_workingDirectory.FullName, "slips.pdf"));
             using (var stream = file.Create())
             {
-                MakePdf("Slip <pdfburst>A</pdfburst>", "Terms", "Slip <pdfburst>B</pdfburst>", "Slip <pdfburst>C</pdfburst>").CopyTo(stream);
+                MakePdf("Slip \u00e9 <pdfburst>A</pdfburst>", "Terms", "Slip <pdfburst>B</pdfburst>", "Slip <pdfburst>C</pdfburst>").CopyTo(stream);
             }
             return file;
         }
@@ -79,7 +82,7 @@ namespace FenraRo.Dms.Core.Tests
             var document = new PdfDocument();
             foreach (var text in pageTexts)
             {
-                document.AddPage().Contents.AppendContent().CreateStream(Encoding.ASCII.GetBytes($"BT /F1 12 Tf 72 720 Td ({text}) Tj ET"));
+                document.AddPage().Contents.AppendContent().CreateStream(Encoding.Latin1.GetBytes($"BT /F1 12 Tf 72 720 Td ({text}) Tj ET"));
             }
             var stream = new MemoryStream();
             document.Save(stream, false);
@@ -90,7 +93,7 @@ namespace FenraRo.Dms.Core.Tests
         private static List<string> PageContents(byte[] pdf)
         {
             var document = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import);
-            return document.Pages.Cast<PdfPage>().Select(p => Encoding.UTF8.GetString(p.Contents.CreateSingleContent().Stream.UnfilteredValue)).ToList();
+            return document.Pages.Cast<PdfPage>().Select(p => Encoding.Latin1.GetString(p.Contents.CreateSingleContent().Stream.UnfilteredValue)).ToList();
         }
     }
 }

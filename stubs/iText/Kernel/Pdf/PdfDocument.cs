@@ -71,9 +71,9 @@ namespace iText.Kernel.Pdf
             return new PdfPage(Document.Pages[pageNumber - 1]);
         }
 
-        public PdfPage GetLastPage()
+        public PdfPage GetFirstPage()
         {
-            return GetPage(GetNumberOfPages());
+            return GetPage(1);
         }
 
         public void RemovePage(int pageNumber)

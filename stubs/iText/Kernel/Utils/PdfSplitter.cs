@@ -50,5 +50,10 @@ namespace iText.Kernel.Utils
 
         internal int FirstPage { get; }
         internal int LastPage { get; }
+
+        public bool IsPageInRange(int pageNumber)
+        {
+            return pageNumber >= FirstPage && pageNumber <= LastPage;
+        }
     }
 }

@@ -142,16 +142,16 @@ public static class PdfSplitterHelper
 
     private static void _RemovePdfburstTagFromDocument(PdfDocument pdfDoc)
     {
-        var last_doc_page_contents = pdfDoc.GetLastPage().GetPdfObject().Get(PdfName.Contents);
+        var first_doc_page_contents = pdfDoc.GetFirstPage().GetPdfObject().Get(PdfName.Contents);
 
-        if (last_doc_page_contents is PdfStream)
+        if (first_doc_page_contents is PdfStream)
         {
-            _RemovePdfBurstTagFromPdfStream((PdfStream)last_doc_page_contents);
+            _RemovePdfBurstTagFromPdfStream((PdfStream)first_doc_page_contents);
         }
 
-        if (last_doc_page_contents is PdfArray)
+        if (first_doc_page_contents is PdfArray)
         {
-            foreach (var item in (PdfArray)last_doc_page_contents)
+            foreach (var item in (PdfArray)first_doc_page_contents)
             {
                 if (item is PdfStream)
                 {
@@ -165,13 +165,13 @@ public static class PdfSplitterHelper
     {
         PdfStream paymentSlipStream = item;
         byte[] xRefBytes = paymentSlipStream.GetBytes();
-        string strXRefTable = Encoding.UTF8.GetString(xRefBytes);
+        string strXRefTable = Encoding.Latin1.GetString(xRefBytes);
         var matches = Regex.Match(strXRefTable, @"<(pdfburst+)>(.*?)</(pdfburst+)>");
 
         if (matches.Success)
         {
             strXRefTable = strXRefTable.Replace(matches.Value, "");
-            byte[] xRebBytesWithoutSplitTag = Encoding.UTF8.GetBytes(strXRefTable);
+            byte[] xRebBytesWithoutSplitTag = Encoding.Latin1.GetBytes(strXRefTable);
             paymentSlipStream.SetData(xRebBytesWithoutSplitTag);
         }
     }
@@ -192,7 +192,7 @@ public static class PdfSplitterHelper
         protected override PdfWriter GetNextPdfWriter(PageRange documentPageRange)
         {
             var order = _order++;
-            if ((_splittedFilesNames.Count == 0 && order > _splittedFilesNames.Count) || order < 0)
+            if (order >= _splittedFilesNames.Count || order < 0 || !documentPageRange.IsPageInRange(_splittedFilesNames[order].PageIndex))
             {
                 throw new Exception("Δε μπορέσαμε να σπάσουμε το pdf");
             }
