@@ -69,7 +69,7 @@ public static class PdfSplitterHelper
             return;
         }
         var numOfRemovedPages = 0;
-        var totalSourcePD3Pages = sourcePdf.GetNumberOfPages();
+        var totalSourcePdfPages = sourcePdf.GetNumberOfPages();
         for (int i = 0; i < pageIndexes.Count; i++)
         {
             var pdfSplitTagPageIndex = pageIndexes[i];
@@ -82,7 +82,7 @@ public static class PdfSplitterHelper
                 }
                 else
                 {
-                    pagesToDelete = totalSourcePD3Pages - pdfSplitTagPageIndex.PageIndex;   // multi-pages to delete (except 1)
+                    pagesToDelete = totalSourcePdfPages - pdfSplitTagPageIndex.PageIndex;   // multi-pages to delete (except 1)
                 }
 
                 // delete first page
@@ -142,16 +142,16 @@ public static class PdfSplitterHelper
 
     private static void _RemovePdfburstTagFromDocument(PdfDocument pdfDoc)
     {
-        var first_doc_page_contents = pdfDoc.GetFirstPage().GetPdfObject().Get(PdfName.Contents);
+        var firstPageContents = pdfDoc.GetFirstPage().GetPdfObject().Get(PdfName.Contents);
 
-        if (first_doc_page_contents is PdfStream)
+        if (firstPageContents is PdfStream)
         {
-            _RemovePdfBurstTagFromPdfStream((PdfStream)first_doc_page_contents);
+            _RemovePdfBurstTagFromPdfStream((PdfStream)firstPageContents);
         }
 
-        if (first_doc_page_contents is PdfArray)
+        if (firstPageContents is PdfArray)
         {
-            foreach (var item in (PdfArray)first_doc_page_contents)
+            foreach (var item in (PdfArray)firstPageContents)
             {
                 if (item is PdfStream)
                 {
@@ -161,18 +161,17 @@ public static class PdfSplitterHelper
         }
     }
 
-    private static void _RemovePdfBurstTagFromPdfStream(PdfStream item)
+    private static void _RemovePdfBurstTagFromPdfStream(PdfStream paymentSlipStream)
     {
-        PdfStream paymentSlipStream = item;
-        byte[] xRefBytes = paymentSlipStream.GetBytes();
-        string strXRefTable = Encoding.Latin1.GetString(xRefBytes);
-        var matches = Regex.Match(strXRefTable, @"<(pdfburst+)>(.*?)</(pdfburst+)>");
+        byte[] contentBytes = paymentSlipStream.GetBytes();
+        string contents = Encoding.Latin1.GetString(contentBytes);
+        var matchedSplitTag = Regex.Match(contents, @"<(pdfburst+)>(.*?)</(pdfburst+)>");
 
-        if (matches.Success)
+        if (matchedSplitTag.Success)
         {
-            strXRefTable = strXRefTable.Replace(matches.Value, "");
-            byte[] xRebBytesWithoutSplitTag = Encoding.Latin1.GetBytes(strXRefTable);
-            paymentSlipStream.SetData(xRebBytesWithoutSplitTag);
+            contents = contents.Replace(matchedSplitTag.Value, "");
+            byte[] contentBytesWithoutSplitTag = Encoding.Latin1.GetBytes(contents);
+            paymentSlipStream.SetData(contentBytesWithoutSplitTag);
         }
     }
 
