@@ -121,7 +121,7 @@ public static class PdfSplitterHelper
             }
         }
 
-        if (pageIndexes.Count() == 0)
+        if (pageIndexes.Count == 0)
         {
             throw new Exception("Δεν βρέθηκε κανένα pdfburst-splittag για να γίνει διαχωρισμός σελίδων. Ελέγξτε το mrt.");
         }
@@ -131,7 +131,7 @@ public static class PdfSplitterHelper
             .Select(x => $"pdfburst-splittag : {x.Key} σύνολο : {x.Count()} "
             ).ToList();
 
-        if (duplicateSplitTags.Any() == true)
+        if (duplicateSplitTags.Any())
         {
             var strDuplicateSplitTags = string.Join(", " + Environment.NewLine, duplicateSplitTags);
             throw new Exception("Υπάρχουν αρχεία για slip που έχουν ίδιο pdfburst-splittag. " + Environment.NewLine + strDuplicateSplitTags);
