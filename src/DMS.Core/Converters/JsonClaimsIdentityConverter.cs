@@ -27,11 +27,11 @@ namespace FenraRo.Dms.Core.Converters
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
-            var claim = (ClaimsIdentity)value;
+            var identity = (ClaimsIdentity)value;
             var cl = new ClaimsIdentityLite
             {
-                AuthenticationType = claim.AuthenticationType,
-                Claims = claim.Claims.Select(x => new ClaimLite { Type = x.Type, Value = x.Value }).ToArray()
+                AuthenticationType = identity.AuthenticationType,
+                Claims = identity.Claims.Select(x => new ClaimLite { Type = x.Type, Value = x.Value }).ToArray()
             };
             serializer.Serialize(writer, cl);
         }
